@@ -1,0 +1,35 @@
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+/// <summary>
+/// Projectile kinds; BULLET_COUNT is the number of kinds, so any new kind goes above it.
+/// </summary>
+[System.Serializable]
+public enum eBulletType
+{
+	BULLET_NONE,
+	BULLET_9MM,
+	BULLET_18MM,
+	BULLET_ROCKET,
+	BULLET_FOLLOW,
+	BULLET_FLAK,
+	BULLET_TANK,
+	BULLET_RED,
+	BULLET_ROCKET_FOLLOW,
+	BULLET_BLUE,
+	BULLET_YELLOW_2_SMALL,
+	BULLET_YELLOW_2_BIG,
+	BULLET_RED_2_SMALL,
+	BULLET_RED_2_BIG,
+	BULLET_BLUE_2_SMALL,
+	BULLET_BLUE_2_BIG,
+	BULLET_GREEN_2_SMALL,
+	BULLET_GREEN_2_BIG,
+	BULLET_ROCKET_FOLLOW_DELAY,
+	BULLET_ROCKET_2,
+	BULLET_ROCKET_2_FOLLOW,
+	BULLET_ROCKET_2_FOLLOW_DELAY,
+	BULLET_ROCKET_BALLISTIC,
+	BULLET_COUNT,
+}
