@@ -97,7 +97,7 @@ public class gui_main_menu : MonoBehaviour
 	Texture 	m_orig_background_texture;
 	Texture		m_notification_texture = null;
 	string			m_notification_link = string.Empty;
-	float		m_prev_button_click_time;
+	float		m_prev_button_click_time = -1;
 
 	public static string s_versions_text = "2013/09/16 ver. 1.0.0";
 
@@ -952,7 +952,7 @@ public class gui_main_menu : MonoBehaviour
 				m_notification_texture = null;
 				s_push_notification_msg = string.Empty;
 				if (m_notification_link != string.Empty) Application.OpenURL(m_notification_link);
-				NotificationClickedCR();
+				StartCoroutine( NotificationClickedCR() );
 			}
 			
 			// notification icon:
@@ -3065,7 +3065,7 @@ public class gui_main_menu : MonoBehaviour
 		if (GUI.Button(PlatformUtils.GuiRect(pos_x, pos_y, width, height), "Clear Settings") ) gui_settings.ClearSettings();
 		pos_y += height + space_y;
 
-		if (GUI.Button(PlatformUtils.GuiRect(pos_x, pos_y, width, height), "Clear Tutorial") ) PlayerPrefs.DeleteKey("rennetix_tutorial_shown_A");
+		if (GUI.Button(PlatformUtils.GuiRect(pos_x, pos_y, width, height), "Clear Tutorial") ) PlayerPrefs.DeleteKey("tutorial_views_cnt2");
 		pos_y += height + space_y;
 		
 		if (GUI.Button(PlatformUtils.GuiRect(pos_x, pos_y, width, height), "Clear Achvmts") ) Achievements.ClearAllAchievements();
@@ -3361,7 +3361,7 @@ public class gui_main_menu : MonoBehaviour
 		{
 			// Cleared before the call, so the load is tried once and not every frame.
 			s_notification_try_load_texture = false;
-			NotificationLoadTextureCR();
+			StartCoroutine( NotificationLoadTextureCR() );
 		}
 		
 	}	// eof Update()
@@ -3583,12 +3583,31 @@ public class gui_main_menu : MonoBehaviour
 	
 	// NotificationLoadTextureCR()
 	private static bool s_inside_loading_notification_texture = false;
-	public virtual void NotificationLoadTextureCR()
+	public virtual IEnumerator NotificationLoadTextureCR()
 	{
+		s_inside_loading_notification_texture = true;
+		
+		// banner picture:
+		WWW www_texture = new WWW("http://www.game-notify.example/notifications/android_2013/notification_t.png");
+		yield return www_texture;
+		// Only a finished, error-free reply is used; without one no banner shows.
+		if (www_texture != null && www_texture.error == null && www_texture.isDone && www_texture.size != 0)
+		{
+			// The link is optional; without it a click on the banner only reports the click.
+			WWW www_link = new WWW("http://www.game-notify.example/notifications/android_2013/notification_l.txt");
+			yield return www_link;
+			if (www_link != null && www_link.error == null && www_link.isDone) m_notification_link = www_link.text.Trim();
+			
+			m_notification_texture = www_texture.texture;
+		}
+		
+		s_inside_loading_notification_texture = false;
 	}
 	
-	public virtual void NotificationClickedCR()
+	public virtual IEnumerator NotificationClickedCR()
 	{
+		WWW www_click = new WWW("http://www.game-notify.example/notifications/android_2013/notification_c.php?dp=" + BillingSystem.GetCarrierShortName());
+		yield return www_click;
 	}
 
 }	// eof class
