@@ -39,14 +39,14 @@ static class Game
 		requests.Clear();
 	}
 
-	/// <summary>Starts the game again on the saved state, as a new process would, and runs a second.</summary>
-	public static void Start()
+	/// <summary>Starts the game again on the saved state, as a new process would, and runs it a while.</summary>
+	public static void Start(float _seconds = 1)
 	{
 		SetStatic("s_score_data", null);
 		SetStatic("s_rennetix_check_done", false);
 		gui_main_menu.s_notification_try_load_texture = true;
 		Scenes.Load("menu");
-		Player.Run(1);
+		Player.Run(_seconds);
 	}
 
 	public static void StopServer() => s_server.Dispose();

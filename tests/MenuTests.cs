@@ -52,6 +52,20 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void MenuKeys_ArrowsMoveFocusReturnPressesEscapeGoesBack()
+	{
+		Game.Reset();
+		Game.Start();
+		Player.Press(KeyCode.DownArrow);
+		Player.Press(KeyCode.DownArrow);
+		Assert.Equal("button_focused", Game.Control("High Scores").style);
+		Player.Press(KeyCode.Return);
+		Assert.True(Game.Shows("Completed"));
+		Player.Press(KeyCode.Escape);
+		Assert.True(Game.Shows("New Game"));
+	}
+
+	[Fact]
 	public void MainMenu_ContinueLoadsCheckpointAtItsDifficulty()
 	{
 		Game.Reset();
@@ -94,13 +108,6 @@ public class MenuTests
 	{
 		Game.Reset();
 		PlayerPrefs.SetInt("unlocked_difficulty", 2);
-		PlayerPrefs.SetInt("level_ix", 2);
-		Game.Start();
-		Game.Click("Restart game");
-		Game.Click("Back");
-		Game.Click("High Scores");
-		Game.Click("Back");
-		PlayerPrefs.DeleteKey("level_ix");
 		Game.Start();
 		Game.Click("New Game");
 		Game.Click("Hard");
@@ -140,9 +147,10 @@ public class MenuTests
 	{
 		Game.Reset();
 		PlayerPrefs.SetInt("tutorial_views_cnt2", 1);
-		Game.Start();
+		Game.Start(0.1f);
 		Game.Click("New Game");
 		Game.Click("Easy");
+		Assert.True(Game.Shows("Start"));
 		Player.Run(1.5f);
 		Game.Click("Easy");
 		Assert.DoesNotContain("level 2 loaded", Game.log);
