@@ -26,6 +26,17 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void SignIn_ReportsTheServiceDidNotTakeStayToBeSent()
+	{
+		Game.Reset();
+		PlayerPrefs.SetInt(gui_main_menu.GetScoreString(0, 0), 100);
+		Achievements.CompleteAllAchievements();
+		Game.Start();
+		Assert.False(PlayerPrefs.HasKey("score_reported_d_0"));
+		Assert.False(PlayerPrefs.HasKey("achievement_reported_0"));
+	}
+
+	[Fact]
 	public void FullGameCheck_ClearsCheckpointPastFreeLevelsUnlessBought()
 	{
 		Game.Reset();
