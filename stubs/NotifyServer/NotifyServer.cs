@@ -73,8 +73,9 @@ public sealed class NotifyServer : IDisposable
 			string path = Uri.TryCreate(request[1], UriKind.Absolute, out Uri uri) ? uri.PathAndQuery : request[1];
 			m_log(path);
 			string file = Path.Combine(m_folder, Path.GetFileName(path.Split('?')[0]));
-			byte[] body = File.Exists(file) ? File.ReadAllBytes(file) : Encoding.ASCII.GetBytes("not found");
-			string head = (File.Exists(file) ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
+			bool found = File.Exists(file);
+			byte[] body = found ? File.ReadAllBytes(file) : Encoding.ASCII.GetBytes("not found");
+			string head = (found ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
 			stream.Write(Encoding.ASCII.GetBytes(head));
 			stream.Write(body);
 		}

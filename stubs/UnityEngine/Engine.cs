@@ -101,7 +101,6 @@ namespace UnityEngine
 		public static int targetFrameRate = -1;
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static int levelCount => Player.levels.Length;
-		public static int loadedLevel => Player.s_loaded_level;
 
 		/// <summary>The load happens at the end of the frame.</summary>
 		public static void LoadLevel(int _ix) => Player.s_level_to_load = _ix;

@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		// Unity's truth test: false for null and for an object its scene has destroyed.
 		public static implicit operator bool(Object _object) => !ReferenceEquals(_object, null) && !_object.m_destroyed;
-
-		public override string ToString() => name;
 	}
 
 	public sealed class GameObject : Object

@@ -23,7 +23,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> s_objects = new List<GameObject>();
 		internal static readonly List<Routine> s_routines = new List<Routine>();
 		internal static List<Drawn> s_drawn = new List<Drawn>();
-		internal static int s_loaded_level, s_level_to_load = -1;
+		internal static int s_level_to_load = -1;
 		static Event s_event;
 		static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -47,7 +47,6 @@ namespace UnityEngine
 			}
 			s_objects.Clear();
 			s_routines.Clear();
-			s_loaded_level = _ix;
 			Time.s_level_load_time = Time.s_time;
 			log("level " + _ix + " loaded");
 			if (_ix < levels.Length && levels[_ix] != null) levels[_ix]();
