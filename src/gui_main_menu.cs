@@ -3245,12 +3245,13 @@ public class gui_main_menu : MonoBehaviour
 			score_list.Sort(new ScoreComparer());
 			s_score_data[0] = new UnityScript.Lang.Array(score_list);
 			
-			s_score_data[0].Pop();
+			if (s_score_data[0].length > s_max_score_cnt) s_score_data[0].Pop();
 			
 			for (int ix = 0; ix < s_score_data[0].length; ++ix)
 			{
 				PlayerPrefs.SetString("ScoreName" + ix.ToString(), (s_score_data[0][ix] as PlayerScoreData).player_name);
-				PlayerPrefs.SetInt("ScoreValue" + ix.ToString(), (s_score_data[0][ix] as PlayerScoreData).score);
+				PlayerPrefs.SetInt(GetScoreString(ix, 0), (s_score_data[0][ix] as PlayerScoreData).score);
+				PlayerPrefs.SetInt(GetScoreCompletedString(ix, 0), (s_score_data[0][ix] as PlayerScoreData).completed);
 			}
 			
 			m_menu_type = eMenuType.MENU_SCORE;

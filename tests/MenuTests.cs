@@ -252,6 +252,26 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void EnterScore_KeepsTheNewScoreWithRoomAndReadsItBack()
+	{
+		Game.Reset();
+		Game.Start();
+		gui_main_menu.SaveNewHighScore(500, 70, 0);
+		player_controller.s_player_score = 800;
+		typeof(gui_main_menu).GetField("m_menu_type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Game.menu, eMenuType.MENU_ENTER_SCORE);
+		Player.Run(0.1f);
+		Game.Click("OK");
+		Assert.True(Game.Shows("800"));
+		Assert.True(Game.Shows("500"));
+		Assert.Equal(70, PlayerPrefs.GetInt(gui_main_menu.GetScoreCompletedString(1, 0)));
+
+		Game.Start();
+		Game.Click("High Scores");
+		Assert.True(Game.Shows("800"));
+		Assert.True(Game.Shows("500"));
+	}
+
+	[Fact]
 	public void Achievements_CollectAddsCoinsOnceAndListScrolls()
 	{
 		Game.Reset();
