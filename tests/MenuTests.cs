@@ -1,4 +1,4 @@
-// Jobs 1 to 11: the menu scene driven through its screens, and the rules they rest on.
+// The menu scene driven through its screens, and the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,5 +1,5 @@
-// Jobs 12 and 13: the remote-control check and the notification banner, through the notification
-// server stand-in.
+// The remote-control check and the notification banner, through the notification server
+// stand-in.
 using System.IO;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 14 and 15: the two Unity test scripts, in the example's scenes.
+// The two Unity test scripts, in the example's scenes.
 using System.Linq;
 using UnityEngine;
 using Xunit;
