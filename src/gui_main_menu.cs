@@ -432,7 +432,7 @@ public class gui_main_menu : MonoBehaviour
 		
 		// Play Music
 		GameObject music = GameObject.Find("Music");
-		if (!!music && !!music.audio) music.audio.Play();
+		if (music && music.audio) music.audio.Play();
 	}
 	
 	public virtual void PiracyCheckCR()
@@ -559,7 +559,7 @@ public class gui_main_menu : MonoBehaviour
 			{
 				// stop music when level is loaded:
 				GameObject music = GameObject.Find("Music");
-				if (!!music && !!music.audio) music.audio.Stop();
+				if (music && music.audio) music.audio.Stop();
 				
 				// The second argument is true for every level except the last two. Example: with
 				// 20 levels in the build it is true for indices 0 to 17.
@@ -775,15 +775,15 @@ public class gui_main_menu : MonoBehaviour
 
 		if (!PlatformUtils.IsLandscape())
 		{
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width / 2 - 15), start_y, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - button_width / 2), start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width / 2 - 15, start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - button_width / 2, start_y, 15, 64), m_gui_settings.chain_texture);
 		}
 		start_y += !globals.s_demo ? 10 : 5;
 
 		m_gui_keys_main.BeginKeys();
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width / 2 - 15), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - button_width / 2), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width / 2 - 15, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - button_width / 2, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 
 		// CONTINUE
 		if (s_continue_enabled && m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x, start_y, button_width, button_height), "Continue"))
@@ -820,8 +820,8 @@ public class gui_main_menu : MonoBehaviour
 		}
 		start_y += button_height + button_distance;
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width / 2 - 15), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - button_width / 2), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width / 2 - 15, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - button_width / 2, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 		
 		// RESTART ONLY WHEN CONTINUE IS AVAILABLE
 		if (s_continue_enabled)
@@ -851,8 +851,8 @@ public class gui_main_menu : MonoBehaviour
 		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 30, start_y + 0.6f * button_height, 16, 16), hole_texture);
 		start_y += button_height + button_distance;
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width / 2 - 15), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - button_width / 2), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width / 2 - 15, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - button_width / 2, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 
 		// SCORES
 		if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x, start_y , button_width , button_height), "High Scores") )
@@ -874,7 +874,7 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_use_achievements)
 		{
 			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width * 0.35f, start_y + 32, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - button_width / 2), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - button_width / 2, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 			
 			// ACHIEVEMENTS
@@ -918,7 +918,7 @@ public class gui_main_menu : MonoBehaviour
 		m_gui_keys_main.EndKeys();
 
 		// notifications:
-		if (!!m_notification_texture && m_notification_texture.height > 10 && m_notification_texture.width > 10)
+		if (m_notification_texture && m_notification_texture.height > 10 && m_notification_texture.width > 10)
 		{
 			// Width scales with the texture width against a 768 px reference, capped at full
 			// screen, and height keeps the texture's aspect ratio. Example: a 384x96 texture on a
@@ -1016,15 +1016,15 @@ public class gui_main_menu : MonoBehaviour
 
 		if (!PlatformUtils.IsLandscape())
 		{
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y, 15, 64), m_gui_settings.chain_texture);
 		}
 		start_y += !globals.s_demo ? 10 : 5;
 
 		m_gui_keys_main.BeginKeys();
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 
 		// CONTINUE
 		if (s_continue_enabled && m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x, start_y, button_width, button_height), "Continue"))
@@ -1059,8 +1059,8 @@ public class gui_main_menu : MonoBehaviour
 		}
 		start_y += button_height + button_distance;
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 
 		// NEW MISSION
 		if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x, start_y, button_width, button_height), "Survival"))
@@ -1079,8 +1079,8 @@ public class gui_main_menu : MonoBehaviour
 		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 30, start_y + 0.6f * button_height, 16, 16), hole_texture);
 		start_y += button_height + button_distance;
 
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 
 		// SCORES
 		if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x, start_y , button_width , button_height), "High Scores") )
@@ -1101,8 +1101,8 @@ public class gui_main_menu : MonoBehaviour
 		
 		if (globals.s_use_achievements)
 		{
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 			
 			// ACHIEVEMENTS
 			if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x , start_y, button_width , button_height), "Achievements") )
@@ -1123,8 +1123,8 @@ public class gui_main_menu : MonoBehaviour
 		}
 		
 		// SETTINGS
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-		GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+		GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 		
 		if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x , start_y , button_width , button_height), "Settings") )
 		{
@@ -1136,10 +1136,10 @@ public class gui_main_menu : MonoBehaviour
 		
 		// CHANGE PORTRAIT/LANDSACPE
 		if (PlatformUtils.IsPortraitLandsapeChangeAllowed())
-		if (!!portrait_texture && !!landscape_texture)
+		if (portrait_texture && landscape_texture)
 		{
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y + 32, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y + 32, 15, 64), m_gui_settings.chain_texture);
 			
 			if (PlatformUtils.IsLandscape())
 			{
@@ -1163,8 +1163,8 @@ public class gui_main_menu : MonoBehaviour
 		// HELP
 		if ( globals.s_demo || globals.s_credits_in_mainmenu || !PlatformUtils.IsIPhoneOrIPad())
 		{
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y, 15, 64), m_gui_settings.chain_texture);
-			GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y, 15, 64), m_gui_settings.chain_texture);
+			GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y, 15, 64), m_gui_settings.chain_texture);
 		}
 
 		if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x , start_y, button_width, button_height), "Help") )
@@ -1181,8 +1181,8 @@ public class gui_main_menu : MonoBehaviour
 		{
 			if (!PlatformUtils.IsIPhoneOrIPad())
 			{
-				GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + 50), start_y, 15, 64), m_gui_settings.chain_texture);
-				GUI.DrawTexture(PlatformUtils.GuiRect((int)(offset_x + button_width - 50), start_y, 15, 64), m_gui_settings.chain_texture);
+				GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + 50, start_y, 15, 64), m_gui_settings.chain_texture);
+				GUI.DrawTexture(PlatformUtils.GuiRect(offset_x + button_width - 50, start_y, 15, 64), m_gui_settings.chain_texture);
 			}
 			
 			if (m_gui_keys_main.Button(PlatformUtils.GuiRect(offset_x , start_y, button_width , button_height), !globals.s_credits_in_mainmenu ? "Full Version Info" : "About" ))
@@ -1212,7 +1212,7 @@ public class gui_main_menu : MonoBehaviour
 		m_gui_keys_main.EndKeys();
 
 		// notifications:
-		if (!!m_notification_texture && m_notification_texture.height > 10 && m_notification_texture.width > 10)
+		if (m_notification_texture && m_notification_texture.height > 10 && m_notification_texture.width > 10)
 		{
 			float notification_width = PlatformUtils.GetScreenWidth() * Mathf.Min(m_notification_texture.width / 768.0f, 1);
 			float notification_height = notification_width * m_notification_texture.height / m_notification_texture.width;
@@ -2142,8 +2142,8 @@ public class gui_main_menu : MonoBehaviour
 		
 		
 		// header:
-		globals.ShadowText(PlatformUtils.GuiRect(0, 20, 320, 40), "Stage", new Color(2, 2, 2, 2), (int)eTextAlign.TA_CENTER != 0);
-		if (s_new_difficulty_unlocked) globals.ShadowText(PlatformUtils.GuiRect(0, 360, 320, 40), "New stage unlocked!", new Color(1, orang_a_s, orang_a_s, 1), (int)eTextAlign.TA_CENTER != 0);
+		globals.ShadowText(PlatformUtils.GuiRect(0, 20, 320, 40), "Stage", new Color(2, 2, 2, 2), true);
+		if (s_new_difficulty_unlocked) globals.ShadowText(PlatformUtils.GuiRect(0, 360, 320, 40), "New stage unlocked!", new Color(1, orang_a_s, orang_a_s, 1), true);
 
 		// Start
 		if (m_gui_keys_main.ButtonAccept(PlatformUtils.GuiRect(170, 420, 140, 50), "Start" ) || prev_focus)
@@ -3403,10 +3403,10 @@ public class gui_main_menu : MonoBehaviour
 			// Portrait restores the backed-up textures. Landscape loads a texture with the same
 			// name and keeps the current one when none is found.
 			Texture new_tex = !PlatformUtils.IsLandscape() ? m_orig_help_textures[ix] : GUIMy.LoadGUITexture(m_orig_help_textures[ix].name);
-			if (!!new_tex) help_screen_textures[ix] = new_tex;
+			if (new_tex) help_screen_textures[ix] = new_tex;
 		}
 		Texture new_tex_b = !PlatformUtils.IsLandscape() ? m_orig_background_texture : GUIMy.LoadGUITexture(m_orig_background_texture.name);
-		if (!!new_tex_b) background_texture = new_tex_b;
+		if (new_tex_b) background_texture = new_tex_b;
 		
 		gui_settings.ReadButtonsLayout();
 

@@ -63,7 +63,7 @@ public class gui_settings : MonoBehaviour
 	public virtual void RennetixUpdateMusicVolume()
 	{
 		GameObject music = GameObject.Find("Music");
-		if (!!music && !!music.audio) music.audio.volume = PlayerPrefs.GetFloat(s_music_volume_key, 1);
+		if (music && music.audio) music.audio.volume = PlayerPrefs.GetFloat(s_music_volume_key, 1);
 	}
 
 	public static void ClearSettings()
