@@ -3270,7 +3270,7 @@ public class gui_main_menu : MonoBehaviour
 		bool score_get = false;
 		// A list with room always takes the new score; a full list takes it only if it beats some
 		// entry. _difficulty must be 0..2.
-		if (s_score_data[_difficulty].length < 10) score_get = true;
+		if (s_score_data[_difficulty].length < s_max_score_cnt) score_get = true;
 		else
 		{
 			for (ix = 0; ix < s_score_data[_difficulty].length; ++ix)
@@ -3293,9 +3293,7 @@ public class gui_main_menu : MonoBehaviour
 		score_list.Sort(new ScoreComparer());
 		s_score_data[_difficulty] = new UnityScript.Lang.Array(score_list);
 		
-		// This 10 must match s_max_score_cnt, which Awake uses to read the slots back. Slots past
-		// that count would be written but never loaded.
-		if (s_score_data[ _difficulty ].length > 10) s_score_data[ _difficulty ].Pop();
+		if (s_score_data[ _difficulty ].length > s_max_score_cnt) s_score_data[ _difficulty ].Pop();
 		
 		// Every slot is rewritten because the sort may have shifted all entries.
 		for (ix = 0; ix < s_score_data[_difficulty].length; ++ix)
