@@ -233,20 +233,20 @@ public class gui_main_menu : MonoBehaviour
 			s_score_data[0] = new UnityScript.Lang.Array();
 			s_score_data[1] = new UnityScript.Lang.Array();
 			s_score_data[2] = new UnityScript.Lang.Array();
-			for (int ttt = 0; ttt < 3; ++ttt)
+			for (int diff_ix = 0; diff_ix < 3; ++diff_ix)
 			{
-				for (int ttk = 0; ttk < s_max_score_cnt; ++ttk)
+				for (int slot_ix = 0; slot_ix < s_max_score_cnt; ++slot_ix)
 				{
 					// Missing slots are skipped, so the list packs the stored entries together.
 					// Example: keys for slots 0, 1 and 4 give a list of three.
-					if (PlayerPrefs.HasKey( GetScoreString(ttk, ttt) ))
+					if (PlayerPrefs.HasKey( GetScoreString(slot_ix, diff_ix) ))
 					{
 						PlayerScoreData new_score = new PlayerScoreData();
 						// Names are not stored with these slots; a blank keeps the field non-null.
 						new_score.player_name = " ";
-						new_score.score = PlayerPrefs.GetInt( GetScoreString(ttk, ttt), 0);
-						new_score.completed = PlayerPrefs.GetInt( GetScoreCompletedString(ttk, ttt), 0);
-						s_score_data[ ttt ].Add( new_score );
+						new_score.score = PlayerPrefs.GetInt( GetScoreString(slot_ix, diff_ix), 0);
+						new_score.completed = PlayerPrefs.GetInt( GetScoreCompletedString(slot_ix, diff_ix), 0);
+						s_score_data[ diff_ix ].Add( new_score );
 					}
 				}
 			}
@@ -455,20 +455,20 @@ public class gui_main_menu : MonoBehaviour
 		}
 	
 		// remote control flag:
-		WWW www_adds = new WWW("http://www.game-notify.example/notifications/android_2013/notification_a.txt");
-		yield return www_adds;
-		int adds_index = 0;
+		WWW www_remote = new WWW("http://www.game-notify.example/notifications/android_2013/notification_a.txt");
+		yield return www_remote;
+		int remote_code = 0;
 		// Only a finished, error-free reply shorter than 10 bytes is used. An empty body, a failed
-		// request or a longer page leaves adds_index at 0 and changes nothing.
-		if (www_adds != null && www_adds.error == null && www_adds.isDone && www_adds.size != 0 && www_adds.size < 10)
+		// request or a longer page leaves remote_code at 0 and changes nothing.
+		if (www_remote != null && www_remote.error == null && www_remote.isDone && www_remote.size != 0 && www_remote.size < 10)
 		{
 			// Text that does not parse as an integer counts as 0, which matches neither value
 			// below.
-			if (!int.TryParse(www_adds.text, out adds_index)) adds_index = 0;
+			if (!int.TryParse(www_remote.text, out remote_code)) remote_code = 0;
 			
 			// The set value writes the key only when it is absent, so a repeated reply does not
 			// rewrite it. Quitting is requested on this run as well.
-			if (adds_index == 6378)
+			if (remote_code == 6378)
 			{
 				if (!PlayerPrefs.HasKey("recursive_inc_s_a"))
 				{
@@ -477,7 +477,7 @@ public class gui_main_menu : MonoBehaviour
 				}
 			}
 			else
-			if (adds_index == 6379)
+			if (remote_code == 6379)
 			{
 				// The clear value deletes the stored key and cancels a quit requested from it
 				// above, so the reply wins over the saved state in the same run.
@@ -927,15 +927,15 @@ public class gui_main_menu : MonoBehaviour
 			float notification_height = notification_width * m_notification_texture.height / m_notification_texture.width;
 			Rect notification_rect = new Rect((PlatformUtils.GetScreenWidth() - notification_width) * 0.5f, PlatformUtils.GetScreenHeight() - notification_height, notification_width, notification_height);
 
-			float wwh;
+			float aspect;
 			// The else belongs to the inner if. On non-iOS devices, landscape uses a 76-unit strip
 			// centered on the 854-wide layout and portrait fills the width down to start_num; on
 			// iOS the size computed above stays.
 			if (!PlatformUtils.IsIPhoneOrIPad())
 			if (PlatformUtils.IsLandscape())
 			{
-				wwh = 1.0f * m_notification_texture.width / m_notification_texture.height;
-				notification_rect = PlatformUtils.GuiRectWide((854 - wwh * 76) * 0.5f, 0, wwh * 76, 76);
+				aspect = 1.0f * m_notification_texture.width / m_notification_texture.height;
+				notification_rect = PlatformUtils.GuiRectWide((854 - aspect * 76) * 0.5f, 0, aspect * 76, 76);
 			}
 			else
 			{
@@ -960,12 +960,12 @@ public class gui_main_menu : MonoBehaviour
 			{
 				// The badge is 32 units at a 768 px reference, scaled from the width, or from the
 				// height on Android. Example: 1536 px gives a 64 px badge.
-				float wwn = PlatformUtils.GetScreenWidth() / 768.0f;
-				if (PlatformUtils.IsAndroid()) wwn = PlatformUtils.GetScreenHeight() / 768.0f;
+				float badge_scale = PlatformUtils.GetScreenWidth() / 768.0f;
+				if (PlatformUtils.IsAndroid()) badge_scale = PlatformUtils.GetScreenHeight() / 768.0f;
 				
-				notification_rect.x = notification_rect.xMax - 32 * wwn;
-				notification_rect.width = 32 * wwn;
-				notification_rect.height = 32 * wwn;
+				notification_rect.x = notification_rect.xMax - 32 * badge_scale;
+				notification_rect.width = 32 * badge_scale;
+				notification_rect.height = 32 * badge_scale;
 				GUI.DrawTexture(notification_rect, notification_badge_icon);
 			}
 		}
@@ -1218,12 +1218,12 @@ public class gui_main_menu : MonoBehaviour
 			float notification_height = notification_width * m_notification_texture.height / m_notification_texture.width;
 			Rect notification_rect = new Rect((PlatformUtils.GetScreenWidth() - notification_width) * 0.5f, PlatformUtils.GetScreenHeight() - notification_height, notification_width, notification_height);
 
-			float wwh;
+			float aspect;
 			if (!PlatformUtils.IsIPhoneOrIPad())
 			if (PlatformUtils.IsLandscape())
 			{
-				wwh = 1.0f * m_notification_texture.width / m_notification_texture.height;
-				notification_rect = PlatformUtils.GuiRectWide((854 - wwh * 76) * 0.5f, 0, wwh * 76, 76);
+				aspect = 1.0f * m_notification_texture.width / m_notification_texture.height;
+				notification_rect = PlatformUtils.GuiRectWide((854 - aspect * 76) * 0.5f, 0, aspect * 76, 76);
 			}
 			else
 			{
@@ -1244,12 +1244,12 @@ public class gui_main_menu : MonoBehaviour
 			// notification icon:
 			if (notification_badge_icon)
 			{
-				float wwn = PlatformUtils.GetScreenWidth() / 768.0f;
-				if (PlatformUtils.IsAndroid()) wwn = PlatformUtils.GetScreenHeight() / 768.0f;
+				float badge_scale = PlatformUtils.GetScreenWidth() / 768.0f;
+				if (PlatformUtils.IsAndroid()) badge_scale = PlatformUtils.GetScreenHeight() / 768.0f;
 				
-				notification_rect.x = notification_rect.xMax - 32 * wwn;
-				notification_rect.width = 32 * wwn;
-				notification_rect.height = 32 * wwn;
+				notification_rect.x = notification_rect.xMax - 32 * badge_scale;
+				notification_rect.width = 32 * badge_scale;
+				notification_rect.height = 32 * badge_scale;
 				GUI.DrawTexture(notification_rect, notification_badge_icon);
 			}
 		}
@@ -1667,14 +1667,12 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float debug_offset_y = 4;
-
-			Vector2 strange_offset = sty.contentOffset;
-			strange_offset.y = debug_offset_y;
-			sty.contentOffset = strange_offset;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 4;
+			sty.contentOffset = content_offset;
 		}
 
-		bool calculator_food = (globals.s_game_mode == 1 && s_mission_unlocked_ix <= globals.s_last_missions_ix);
+		bool survival_locked = (globals.s_game_mode == 1 && s_mission_unlocked_ix <= globals.s_last_missions_ix);
 		for (int ix = ix0; ix <= ix3; ++ix)
 		{
 			mission_data = m_missions[ix];
@@ -1689,19 +1687,19 @@ public class gui_main_menu : MonoBehaviour
 			
 			GUIMy.Box(PlatformUtils.GuiRect(1, ix * s_mission_select_height + 40 + 140 - 3, 318, 36), mission_data.mission_name, sty );
 			
-			if (locked || calculator_food)
+			if (locked || survival_locked)
 			GUI.color = new Color(0.25f, 0.25f, 0.25f, 1);
 			GUI.DrawTexture(PlatformUtils.GuiRect(4, ix * s_mission_select_height + 40, 312, 145), mission_data.mission_texture, ScaleMode.StretchToFill, false);
 			
-			if (locked || calculator_food) GUI.color = new Color(color_value, color_value, color_value, 1.0f);
+			if (locked || survival_locked) GUI.color = new Color(color_value, color_value, color_value, 1.0f);
 			GUIMy.Rectangle(PlatformUtils.GuiRect(4, ix * s_mission_select_height + 40, 312, 145));
 			
 			// Mission info
-			if (!calculator_food && !locked && !globals.s_chinese_version)
+			if (!survival_locked && !locked && !globals.s_chinese_version)
 			globals.ShadowTextSmall2(PlatformUtils.GuiRect(10 + mission_name_height + 5, ix * s_mission_select_height + 40 + 4, 320 - mission_name_height - 5, mission_name_height), "Score: " + m_missions[ix].score[globals.s_game_mode, globals.s_difficulty].ToString()
 			+ "       Kill Percentage: " + m_missions[ix].kill_percentage[globals.s_game_mode, globals.s_difficulty].ToString() + "%", new Color(2, 2, 2, 2) * color_value);
 			
-			if (!calculator_food && !locked)
+			if (!survival_locked && !locked)
 			if (globals.s_use_achievements)
 			{
 				// achievements
@@ -1748,7 +1746,7 @@ public class gui_main_menu : MonoBehaviour
 			else
 			{
 				int row_y = ix * s_mission_select_height + 40;
-				if (calculator_food) globals.ShadowTextSmall2(PlatformUtils.GuiRect(10, row_y + 4, 300, mission_name_height), "Complete all missions in Arcade mode to unlock", new Color(2, 2, 2, 2) * color_value, eTextAlign.TA_CENTER);
+				if (survival_locked) globals.ShadowTextSmall2(PlatformUtils.GuiRect(10, row_y + 4, 300, mission_name_height), "Complete all missions in Arcade mode to unlock", new Color(2, 2, 2, 2) * color_value, eTextAlign.TA_CENTER);
 				
 				GUI.DrawTexture(PlatformUtils.GuiRect(10 + 86, row_y + 6 + 8, 128, 128), achievement_locked_icon);
 			}
@@ -1761,10 +1759,9 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float strange_offset = 0;
-			Vector2 strange_offset2 = sty.contentOffset;
-			strange_offset2.y = strange_offset;
-			sty.contentOffset = strange_offset2;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 0;
+			sty.contentOffset = content_offset;
 		}
 		
 		// conts
@@ -1823,17 +1820,15 @@ public class gui_main_menu : MonoBehaviour
 			GUI.Box(PlatformUtils.GuiRect(0, 80, 320, 80), string.Empty, new GUIStyle("box_2"));
 			globals.ShadowTextSmall(PlatformUtils.GuiRect(0, 80, 320, 40), "Difficulty", new Color(2, 2, 2, 2), eTextAlign.TA_CENTER);
 			
-			GUIStyle sty_yaya = new GUIStyle("button_small");
+			GUIStyle difficulty_style = new GUIStyle("button_small");
 			if (globals.s_chinese_version)
 			if (PlatformUtils.IsLandscape())
 			{
-				float debug_offset_y = 4;
-
-				Vector2 strange_offset = sty_yaya.contentOffset;
-				strange_offset.y = debug_offset_y;
-				sty_yaya.contentOffset = strange_offset;
+				Vector2 content_offset = difficulty_style.contentOffset;
+				content_offset.y = 4;
+				difficulty_style.contentOffset = content_offset;
 			}
-			globals.s_difficulty = GUI.SelectionGrid(PlatformUtils.GuiRect(0, 110, 320, 50), globals.s_difficulty, s_difficulty_texts_translated, 3, sty_yaya);
+			globals.s_difficulty = GUI.SelectionGrid(PlatformUtils.GuiRect(0, 110, 320, 50), globals.s_difficulty, s_difficulty_texts_translated, 3, difficulty_style);
 			
 			if (m_gui_keys_main.GetKeyDown(KeyCode.LeftArrow)) { if (globals.s_difficulty > 0) globals.s_difficulty--; }
 			else
@@ -1848,7 +1843,7 @@ public class gui_main_menu : MonoBehaviour
 		GUI.Box(PlatformUtils.GuiRect(0, 430, 320, 50), string.Empty, new GUIStyle("box_2"));
 		
 		// disable start if scrolling mission
-		if (m_list_scroll_speed != 0 || m_moving || m_list_mouse_down || calculator_food
+		if (m_list_scroll_speed != 0 || m_moving || m_list_mouse_down || survival_locked
 			|| s_mission_selected_ix > s_mission_unlocked_ix
 			) GUI.enabled = false;
 		if (m_gui_keys_main.ButtonAccept(PlatformUtils.GuiRect(170, 430, 140, 50), "Start") )
@@ -1960,8 +1955,8 @@ public class gui_main_menu : MonoBehaviour
 		
 		GUI.Box(PlatformUtils.GuiRect(0, 0, 320, 480), string.Empty, new GUIStyle("box_2_dark"));
 		
-		Color does_not_matter = new Color(1 / 20.0f, 5 / 20.0f, 5 / 20.0f, 1);
-		float does_not_matter2 = 1 - 0.05f;
+		Color emboss_color = new Color(1 / 20.0f, 5 / 20.0f, 5 / 20.0f, 1);
+		float text_scale = 1 - 0.05f;
 		
 		float ff = 40;
 
@@ -1969,21 +1964,21 @@ public class gui_main_menu : MonoBehaviour
 		// notice below.
 		if (BillingSystem.s_carrier == BillingSystemCarrier.BSC_CHINA_TELECOM && !BillingSystem.s_3net) start_y = 10; else start_y = 100;
 		
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Version number:") + " 1.0.1", new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Version number:") + " 1.0.1", new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Content provider"), new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Content provider"), new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Website:") + " www.publisher.example", new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Website:") + " www.publisher.example", new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("email:") + " support@publisher.example", new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("email:") + " support@publisher.example", new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Customer service number:") + " 400-555-0100", new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Customer service number:") + " 400-555-0100", new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Customer service contact:") + " 10000000", new Color(1, 1, 1, 1), does_not_matter, false, does_not_matter2);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(0, start_y, 320, ff), TextsLibrary.LocalizeText("Customer service contact:") + " 10000000", new Color(1, 1, 1, 1), emboss_color, false, text_scale);
 		start_y += ff;
 
 		if (BillingSystem.s_carrier == BillingSystemCarrier.BSC_CHINA_TELECOM && !BillingSystem.s_3net)
-		globals.EmbosedTextSmall(PlatformUtils.GuiRect(-20, start_y, 320 + 40, ff*4), "免责申明如下:\n本游戏的版权归\n示例发行商所有,\n游戏中的文字、图片等内容均为\n游戏版权所有者的个人态度或立场,\n中国电信对此不承担任何法律责任.", new Color(1, 1, 1, 1), does_not_matter, false, 0.85f);
+		globals.EmbosedTextSmall(PlatformUtils.GuiRect(-20, start_y, 320 + 40, ff*4), "免责申明如下:\n本游戏的版权归\n示例发行商所有,\n游戏中的文字、图片等内容均为\n游戏版权所有者的个人态度或立场,\n中国电信对此不承担任何法律责任.", new Color(1, 1, 1, 1), emboss_color, false, 0.85f);
 		start_y += 0;
 		
 		// Back
@@ -2051,13 +2046,13 @@ public class gui_main_menu : MonoBehaviour
 		
 		// Pulses between 0.7 and 1.0 over two seconds. It tints the newly unlocked difficulty and
 		// its message.
-		float orang_a_s = Mathf.PingPong(Time.timeSinceLevelLoad, 1.0f) * 0.3f + 0.7f;
+		float unlock_pulse = Mathf.PingPong(Time.timeSinceLevelLoad, 1.0f) * 0.3f + 0.7f;
 		// unlocked hightlight:
 		if (s_new_difficulty_unlocked)
 		{
 			// The tint is applied only on repaint; other passes keep the normal colour.
 			if (globals.s_unlocked_difficulty == 1 && Event.current.type == EventType.Repaint)
-				GUI.color = new Color(1, orang_a_s, orang_a_s, 1);
+				GUI.color = new Color(1, unlock_pulse, unlock_pulse, 1);
 		}
 
 		if (m_prev_button_click_time + 1 <= Time.realtimeSinceStartup)
@@ -2100,7 +2095,7 @@ public class gui_main_menu : MonoBehaviour
 		if (s_new_difficulty_unlocked)
 		{
 			if (globals.s_unlocked_difficulty == 2 && Event.current.type == EventType.Repaint)
-				GUI.color = new Color(1, orang_a_s, orang_a_s, 1);
+				GUI.color = new Color(1, unlock_pulse, unlock_pulse, 1);
 		}
 
 		if (m_prev_button_click_time + 1 <= Time.realtimeSinceStartup)
@@ -2143,7 +2138,7 @@ public class gui_main_menu : MonoBehaviour
 		
 		// header:
 		globals.ShadowText(PlatformUtils.GuiRect(0, 20, 320, 40), "Stage", new Color(2, 2, 2, 2), true);
-		if (s_new_difficulty_unlocked) globals.ShadowText(PlatformUtils.GuiRect(0, 360, 320, 40), "New stage unlocked!", new Color(1, orang_a_s, orang_a_s, 1), true);
+		if (s_new_difficulty_unlocked) globals.ShadowText(PlatformUtils.GuiRect(0, 360, 320, 40), "New stage unlocked!", new Color(1, unlock_pulse, unlock_pulse, 1), true);
 
 		// Start
 		if (m_gui_keys_main.ButtonAccept(PlatformUtils.GuiRect(170, 420, 140, 50), "Start" ) || prev_focus)
@@ -2240,14 +2235,12 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float debug_offset_y = 4;
-
-			Vector2 strange_offset = sty.contentOffset;
-			strange_offset.y = debug_offset_y;
-			sty.contentOffset = strange_offset;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 4;
+			sty.contentOffset = content_offset;
 		}
 		
-		bool calculator_food = false;
+		bool survival_locked = false;
 		for (int ix = ix0; ix <= ix3; ++ix)
 		{
 			mission_data = m_missions[ix];
@@ -2334,10 +2327,9 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float strange_offset = 0;
-			Vector2 strange_offset2 = sty.contentOffset;
-			strange_offset2.y = strange_offset;
-			sty.contentOffset = strange_offset2;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 0;
+			sty.contentOffset = content_offset;
 		}
 		
 		// conts
@@ -2362,14 +2354,14 @@ public class gui_main_menu : MonoBehaviour
 		GUI.Box(PlatformUtils.GuiRect(0, 80, 320, 80), string.Empty, new GUIStyle("box_2"));
 		globals.ShadowTextSmall(PlatformUtils.GuiRect(0, 80, 320, 40), "Difficulty", new Color(2, 2, 2, 2), eTextAlign.TA_CENTER);
 		
-		GUIStyle sty_yaya = new GUIStyle("button_small");
-		globals.s_difficulty = GUI.SelectionGrid(PlatformUtils.GuiRect(0, 110, 320, 50), globals.s_difficulty, s_difficulty_texts_translated, 3, sty_yaya);
+		GUIStyle difficulty_style = new GUIStyle("button_small");
+		globals.s_difficulty = GUI.SelectionGrid(PlatformUtils.GuiRect(0, 110, 320, 50), globals.s_difficulty, s_difficulty_texts_translated, 3, difficulty_style);
 		
 		// play now
 		GUI.Box(PlatformUtils.GuiRect(0, 430, 320, 50), string.Empty, new GUIStyle("box_2"));
 		
 		// disable start if scrolling mission
-		if (m_list_scroll_speed != 0 || m_moving || m_list_mouse_down || calculator_food)
+		if (m_list_scroll_speed != 0 || m_moving || m_list_mouse_down || survival_locked)
 			GUI.enabled = false;
 		if (m_gui_keys_main.ButtonAccept(PlatformUtils.GuiRect(170, 430, 140, 50), "Start") )
 		{
@@ -2421,11 +2413,9 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float debug_offset_y = 4;
-
-			Vector2 strange_offset = sty.contentOffset;
-			strange_offset.y = debug_offset_y;
-			sty.contentOffset = strange_offset;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 4;
+			sty.contentOffset = content_offset;
 		}
 
 		
@@ -2509,10 +2499,9 @@ public class gui_main_menu : MonoBehaviour
 		if (globals.s_chinese_version)
 		if (PlatformUtils.IsLandscape())
 		{
-			float strange_offset = 0;
-			Vector2 strange_offset2 = sty.contentOffset;
-			strange_offset2.y = strange_offset;
-			sty.contentOffset = strange_offset2;
+			Vector2 content_offset = sty.contentOffset;
+			content_offset.y = 0;
+			sty.contentOffset = content_offset;
 		}
 		
 		GUI.DrawTexture(PlatformUtils.GuiRect(3, 163, 314, 43), mission_gradient_texture);
@@ -2578,17 +2567,15 @@ public class gui_main_menu : MonoBehaviour
 		globals.ShadowTextSmall(PlatformUtils.GuiRect(75, 65, 100, 40), "Score", new Color(1, 1, 1, 1) ,eTextAlign.TA_CENTER );
 		globals.ShadowTextSmall(PlatformUtils.GuiRect(205, 65, 100, 40), "Completed", new Color(1, 1, 1, 1) , eTextAlign.TA_CENTER);
 		
-		int deb_yy = score_type;
-		
 		// Each difficulty list holds at most s_max_score_cnt entries, so the last row sits at 90 +
 		// 9 * 30 = 360, above the Back button.
-		for (int ix = 0; ix < s_score_data[deb_yy].length; ++ix)
+		for (int ix = 0; ix < s_score_data[score_type].length; ++ix)
 		{
-		PlayerScoreData sdd = s_score_data[deb_yy][ix] as PlayerScoreData;
+		PlayerScoreData score_data = s_score_data[score_type][ix] as PlayerScoreData;
 
 		globals.ShadowTextSmall(PlatformUtils.GuiRect(0, 90 + ix*30, 50, 50), (ix+1).ToString() + ".", new Color(2, 2, 2, 1) , eTextAlign.TA_RIGHT, false);
-		globals.ShadowTextSmall(PlatformUtils.GuiRect(50, 90 + ix*30, 100, 50), sdd.score.ToString(), new Color(2, 2, 2, 1) , eTextAlign.TA_RIGHT, false);
-		globals.ShadowTextSmall(PlatformUtils.GuiRect(180, 90 + ix*30, 100, 50), sdd.completed.ToString() + " %", new Color(2, 2, 2, 1) , eTextAlign.TA_RIGHT, false);
+		globals.ShadowTextSmall(PlatformUtils.GuiRect(50, 90 + ix*30, 100, 50), score_data.score.ToString(), new Color(2, 2, 2, 1) , eTextAlign.TA_RIGHT, false);
+		globals.ShadowTextSmall(PlatformUtils.GuiRect(180, 90 + ix*30, 100, 50), score_data.completed.ToString() + " %", new Color(2, 2, 2, 1) , eTextAlign.TA_RIGHT, false);
 		}
 
 		// Back
@@ -2631,7 +2618,7 @@ public class gui_main_menu : MonoBehaviour
 		{
 		GUI.color = color_score_column;
 		GUI.DrawTexture(PlatformUtils.GuiRect(250, 88, 65, 340), m_gui_settings.white_texture);
-		int ttt = 0, ttk = 0;
+		int arcade_total = 0, survival_total = 0;
 
 		GUI.color = new Color(1.2f, 0.8f, 0.4f, 1);
 		GUI.Label(PlatformUtils.GuiRect(180, 85, 60, 20), "Arcade", new GUIStyle("text_2_right_666"));
@@ -2665,15 +2652,15 @@ public class gui_main_menu : MonoBehaviour
 
 			GUI.color = new Color(2, 2, 2, 1);
 			
-			ttt += mission_data.score[0, score_type];
-			ttk += mission_data.score[1, score_type];
+			arcade_total += mission_data.score[0, score_type];
+			survival_total += mission_data.score[1, score_type];
 		}
 		
 		GUI.Box(PlatformUtils.GuiRect(5, 400, 310, 30), string.Empty, new GUIStyle("box_2_empty"));
 		GUI.color = new Color(1.2f, 0.8f, 0.4f, 1);
 		GUI.Label(PlatformUtils.GuiRect(10, 405, 200, 20), "Total", new GUIStyle("text_2_left"));
-		GUI.Label(PlatformUtils.GuiRect(170, 405, 70, 20), ttt.ToString(), new GUIStyle("text_2_right_666") );
-		GUI.Label(PlatformUtils.GuiRect(240, 405, 70, 20), ttk.ToString(), new GUIStyle("text_2_right_666") );
+		GUI.Label(PlatformUtils.GuiRect(170, 405, 70, 20), arcade_total.ToString(), new GUIStyle("text_2_right_666") );
+		GUI.Label(PlatformUtils.GuiRect(240, 405, 70, 20), survival_total.ToString(), new GUIStyle("text_2_right_666") );
 		}
 
 		GUI.color = orig_color2;
@@ -3101,11 +3088,11 @@ public class gui_main_menu : MonoBehaviour
 	{
 		// The tutorial shows once. The counter is bumped as soon as it opens, so quitting halfway
 		// through does not bring it back.
-		int hf_ix = PlayerPrefs.GetInt( "tutorial_views_cnt2" , 0 );
+		int views_cnt = PlayerPrefs.GetInt( "tutorial_views_cnt2" , 0 );
 		
 		// Needs more than one help texture, because the tutorial starts at index 1; index 0 is the
 		// full-screen cover shown from Help.
-		if (hf_ix < 1)
+		if (views_cnt < 1)
 		if (help_screen_textures.Length > 1)
 		{
 			m_menu_type = eMenuType.MENU_TUTORIAL;
@@ -3113,7 +3100,7 @@ public class gui_main_menu : MonoBehaviour
 			m_help_screen_ix = 1;
 			m_help_screen_delay_frames_cnt = 5;
 			
-			PlayerPrefs.SetInt( "tutorial_views_cnt2" , hf_ix + 1 );
+			PlayerPrefs.SetInt( "tutorial_views_cnt2" , views_cnt + 1 );
 		}
 	}
 
@@ -3441,25 +3428,25 @@ public class gui_main_menu : MonoBehaviour
 	int first_row_ix = Mathf.Clamp(first_visibe_ix - 1, 0, Achievements.s_achievements.Length - 1);
 	int last_row_ix = Mathf.Clamp(first_visibe_ix + 10, 0, Achievements.s_achievements.Length - 1);
 	
-	AchievementMy score_data = null;
+	AchievementMy ach_data = null;
 	for (int ix = first_row_ix; ix <= last_row_ix; ++ix)
 	{
-		score_data = Achievements.s_achievements[ix];
+		ach_data = Achievements.s_achievements[ix];
 		
 		GUI.color = new Color(2, 2, 2, 1);
-		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 20, 256, 20), score_data.short_name, new GUIStyle("text_2_low_left") );
+		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 20, 256, 20), ach_data.short_name, new GUIStyle("text_2_low_left") );
 		
 		GUI.color = new Color(1.2f, 0.8f, 0.4f, 1);
 
 		bool collect_button = (ix == m_selected_achievement_ix);
 		Rect left_rect = PlatformUtils.GuiRect(64, distt * ix + 40, 198, 40);
-		if (score_data.done && !score_data.collected)
+		if (ach_data.done && !ach_data.collected)
 		{
 			// The reward is clamped to 1..99 coins for display only; Collect uses whatever
 			// CollectAchievement returns.
-			GUI.Label(left_rect, Mathf.Clamp(Achievements.GetCoinsCount(score_data) , 1, 99).ToString() + " $", new GUIStyle("text_small_2_up_left") );
+			GUI.Label(left_rect, Mathf.Clamp(Achievements.GetCoinsCount(ach_data) , 1, 99).ToString() + " $", new GUIStyle("text_small_2_up_left") );
 		}
-		else GUI.Label(left_rect, score_data.done ? score_data.text_2_long : score_data.text_1_long, new GUIStyle("text_small_2_up_left") );
+		else GUI.Label(left_rect, ach_data.done ? ach_data.text_2_long : ach_data.text_1_long, new GUIStyle("text_small_2_up_left") );
 		
 		if (ix == m_selected_achievement_ix)
 		{
@@ -3474,10 +3461,10 @@ public class gui_main_menu : MonoBehaviour
 			m_selected_achievement_ix = ix;
 		}
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect(259, distt * ix + 17, 56, 56), !score_data.done ? achievement_chest_locked_icon : !score_data.collected ? achievement_uncollected_icon : achievement_collected_icon);
+		GUI.DrawTexture(PlatformUtils.GuiRect(259, distt * ix + 17, 56, 56), !ach_data.done ? achievement_chest_locked_icon : !ach_data.collected ? achievement_uncollected_icon : achievement_collected_icon);
 		
 		GUI.color = orig_color;
-		GUI.DrawTexture(PlatformUtils.GuiRect(5, distt * ix + 17, 56, 56), score_data.icon);
+		GUI.DrawTexture(PlatformUtils.GuiRect(5, distt * ix + 17, 56, 56), ach_data.icon);
 	}
 
 	GUI.EndScrollView();
@@ -3547,20 +3534,20 @@ public class gui_main_menu : MonoBehaviour
 	int first_row_ix = Mathf.Clamp(first_visibe_ix - 1, 0, Achievements.s_achievements.Length - 1);
 	int last_row_ix = Mathf.Clamp(first_visibe_ix + 10, 0, Achievements.s_achievements.Length - 1);
 	
-	AchievementMy score_data = null;
+	AchievementMy ach_data = null;
 	for (int ix = first_row_ix; ix <= last_row_ix; ++ix)
 	{
-		score_data = Achievements.s_achievements[ix];
+		ach_data = Achievements.s_achievements[ix];
 		
 		GUI.color = new Color(2, 2, 2, 1);
-		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 20, 256, 20), score_data.short_name, new GUIStyle("text_2_low_left") );
+		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 20, 256, 20), ach_data.short_name, new GUIStyle("text_2_low_left") );
 		
 		GUI.color = new Color(1.2f, 0.8f, 0.4f, 1);
-		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 40, 254, 40), score_data.done ? score_data.text_2_long : score_data.text_1_long, new GUIStyle("text_small_2_up_left") );
+		GUI.Label(PlatformUtils.GuiRect(64, distt * ix + 40, 254, 40), ach_data.done ? ach_data.text_2_long : ach_data.text_1_long, new GUIStyle("text_small_2_up_left") );
 
 		GUI.color = orig_color;
 		
-		GUI.DrawTexture(PlatformUtils.GuiRect(5, distt * ix + 17, 56, 56), !score_data.done ? achievement_locked_icon : score_data.icon);
+		GUI.DrawTexture(PlatformUtils.GuiRect(5, distt * ix + 17, 56, 56), !ach_data.done ? achievement_locked_icon : ach_data.icon);
 	}
 
 	GUI.EndScrollView();
