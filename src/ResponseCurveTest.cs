@@ -12,15 +12,13 @@ public class ResponseCurveTest : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float time = Time.time;
 		Vector3 v3 = transform.position;
-		v3.x = time;
+		v3.x = Time.time;
 		transform.position = v3;
 		// After ten seconds the curve holds its last value, so y stays at 10 while x keeps
 		// growing.
-		float value = curve.Evaluate(Time.time);
 		v3 = transform.position;
-		v3.y = value;
+		v3.y = curve.Evaluate(Time.time);
 		transform.position = v3;
 	}
 }
